@@ -4,7 +4,7 @@ using Microsoft.Xna.Framework.Input;
 using ZallaNix;
 using Xunit;
 
-namespace IxveRia.Tests
+namespace ZallaNix.Tests
 {
     public class Game1Test
     {

@@ -7,7 +7,7 @@ using ZallaNix;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-namespace IxveRia.Tests
+namespace ZallaNix.Tests
 {
     // guida il vero Game1 un frame alla volta, come lo fa girare Program, con il suo Content
     sealed class Partita : IDisposable
