@@ -377,7 +377,7 @@ namespace ZallaNix
             spriteBatch.Draw(todraw.texture, rettangolo, null, todraw.colore, todraw.direzione,
               todraw.origine, SpriteEffects.None, 01.0f);
         }
-        bool isEmpty(Vector2 position, OggettoOmino moimento, bool overload) //è la funzione che mi fa controllare se ci sono ostacoli e percio fermare il movimento.. poi se c'è un bonus fa aumentare il num piu 1 
+        bool isEmpty(Vector2 position, OggettoOmino omino, bool overload) //è la funzione che mi fa controllare se ci sono ostacoli e percio fermare il movimento.. poi se c'è un bonus fa aumentare il num piu 1 
         {
              foreach (Oggetto o in blocchi) //mi cicla per tutti i blocchi setta andando a vedere se ci sono distanze minori di 17 
              {
@@ -400,7 +400,7 @@ namespace ZallaNix
              { 
                  if (Vector2.Distance(b1.posizione, position) < 17 && b1.vivo)
                  {
-                     moimento.numero++; //ecco il comando che fa aumentare di uno il numero utile a identificare i bonus
+                     omino.numero++; //ecco il comando che fa aumentare di uno il numero utile a identificare i bonus
                      b1.vivo = false;
                      return true;
                  }
@@ -412,9 +412,9 @@ namespace ZallaNix
                  
                  if (Vector2.Distance(b2.posizione, position) < 17 && b2.vivo)
                  {
-                     if (moimento.velocità <= 4) //raddoppia solo fino a 4 
+                     if (omino.velocità <= 4) //raddoppia solo fino a 4 
                      {
-                         moimento.velocità = moimento.velocità*2; }// comando che fa raddoppiare la velocità
+                         omino.velocità = omino.velocità*2; }// comando che fa raddoppiare la velocità
                      b2.vivo = false; 
                      return true;
 
