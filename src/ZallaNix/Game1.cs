@@ -31,7 +31,7 @@ namespace ZallaNix
         List<Oggetto> breakBlocks = new List<Oggetto>();
 
         KeyboardState keyboardstate = new KeyboardState();
-        KeyboardState keyboardstate2 = new KeyboardState();
+        KeyboardState keyboardstatePrec = new KeyboardState();
         List<Oggetto> Bonus1 = new List<Oggetto>();
         List<Oggetto> Bonus2 = new List<Oggetto>();
         
@@ -499,24 +499,24 @@ namespace ZallaNix
                 foreach (Oggetto x in Bonus2) x.colore = Color.FromNonPremultiplied(random.Next(0, 256), random.Next(0, 256), random.Next(0, 256), random.Next(0, 256));
             }
 
-            if (keyboardstate.IsKeyDown(Keys.O) && (keyboardstate2.IsKeyUp(Keys.O))) { if (modalitàEpilessia.vivo) modalitàEpilessia.vivo = false; else modalitàEpilessia.vivo = true; }
+            if (keyboardstate.IsKeyDown(Keys.O) && (keyboardstatePrec.IsKeyUp(Keys.O))) { if (modalitàEpilessia.vivo) modalitàEpilessia.vivo = false; else modalitàEpilessia.vivo = true; }
             
 
             if (menù.vivo)
             {
-                if (keyboardstate.IsKeyDown(Keys.P) && (keyboardstate2.IsKeyUp(Keys.P))) menù.vivo = false; //comando PLAY che toglie il menù continua il gioco!normale, fa inabilitare il codice e fa premere P tino che viene di nuovo premuto
-                if (keyboardstate.IsKeyDown(Keys.Escape) && (keyboardstate2.IsKeyUp(Keys.Escape))) Exit(); //comando Escape! che è abbastanza inutile!!
-                if (keyboardstate.IsKeyDown(Keys.R) && (keyboardstate2.IsKeyUp(Keys.R))) Reset(); //comando RESET! che riporta le cose a zero, ogni ogni è uguale!
+                if (keyboardstate.IsKeyDown(Keys.P) && (keyboardstatePrec.IsKeyUp(Keys.P))) menù.vivo = false; //comando PLAY che toglie il menù continua il gioco!normale, fa inabilitare il codice e fa premere P tino che viene di nuovo premuto
+                if (keyboardstate.IsKeyDown(Keys.Escape) && (keyboardstatePrec.IsKeyUp(Keys.Escape))) Exit(); //comando Escape! che è abbastanza inutile!!
+                if (keyboardstate.IsKeyDown(Keys.R) && (keyboardstatePrec.IsKeyUp(Keys.R))) Reset(); //comando RESET! che riporta le cose a zero, ogni ogni è uguale!
                 
             }
             else
             {
-                if (keyboardstate.IsKeyDown(Keys.P) && (keyboardstate2.IsKeyUp(Keys.P)))
+                if (keyboardstate.IsKeyDown(Keys.P) && (keyboardstatePrec.IsKeyUp(Keys.P)))
                 {
                     menù.vivo = true; omino1.vivo = true; omino2.vivo = true;
                 }
 
-                if (keyboardstate.IsKeyDown(Keys.A) && (keyboardstate2.IsKeyUp(Keys.A)) && omino1.posizione.X >= 17 ) //tutte le A alla prima guardano se il tasto dell'alfabeto è giusto confontrandolo con quello premuto, secondo fanno muovere l'omino ma in spazi di 17 e guarda nuovamente utilizzando isEmpty se lo spazio è vuoto attrimenti resta fermo
+                if (keyboardstate.IsKeyDown(Keys.A) && (keyboardstatePrec.IsKeyUp(Keys.A)) && omino1.posizione.X >= 17 ) //tutte le A alla prima guardano se il tasto dell'alfabeto è giusto confontrandolo con quello premuto, secondo fanno muovere l'omino ma in spazi di 17 e guarda nuovamente utilizzando isEmpty se lo spazio è vuoto attrimenti resta fermo
                 {
                     
                     if (isEmpty(new Vector2(omino1.posizione.X - 17, omino1.posizione.Y), omino1, true))
@@ -525,7 +525,7 @@ namespace ZallaNix
                     }
                 }
 
-                if (keyboardstate.IsKeyDown(Keys.D) && (keyboardstate2.IsKeyUp(Keys.D)) && omino1.posizione.X <= 357)
+                if (keyboardstate.IsKeyDown(Keys.D) && (keyboardstatePrec.IsKeyUp(Keys.D)) && omino1.posizione.X <= 357)
                 {
 
                     if (isEmpty(new Vector2(omino1.posizione.X + 17, omino1.posizione.Y), omino1, true))
@@ -534,7 +534,7 @@ namespace ZallaNix
                     }
                 }
 
-                if (keyboardstate.IsKeyDown(Keys.W) && (keyboardstate2.IsKeyUp(Keys.W)) && omino1.posizione.Y >= 17)
+                if (keyboardstate.IsKeyDown(Keys.W) && (keyboardstatePrec.IsKeyUp(Keys.W)) && omino1.posizione.Y >= 17)
                 {
                     if (isEmpty(new Vector2(omino1.posizione.X, omino1.posizione.Y - 17), omino1, true))
                     {
@@ -542,7 +542,7 @@ namespace ZallaNix
                     }
                 }
 
-                if (keyboardstate.IsKeyDown(Keys.S) && (keyboardstate2.IsKeyUp(Keys.S)) && omino1.posizione.Y <= 357)
+                if (keyboardstate.IsKeyDown(Keys.S) && (keyboardstatePrec.IsKeyUp(Keys.S)) && omino1.posizione.Y <= 357)
                 {
                     if (isEmpty(new Vector2(omino1.posizione.X, omino1.posizione.Y + 17), omino1, true))
                     {
@@ -550,7 +550,7 @@ namespace ZallaNix
                     }
                 }
 
-                if (keyboardstate.IsKeyDown(Keys.Left) && (keyboardstate2.IsKeyUp(Keys.Left)) && omino2.posizione.X >= 17)
+                if (keyboardstate.IsKeyDown(Keys.Left) && (keyboardstatePrec.IsKeyUp(Keys.Left)) && omino2.posizione.X >= 17)
                 {
                     if (isEmpty(new Vector2(omino2.posizione.X - 17, omino2.posizione.Y), omino2, true))
                     {
@@ -558,7 +558,7 @@ namespace ZallaNix
                     }
                 }
 
-                if (keyboardstate.IsKeyDown(Keys.Right) && (keyboardstate2.IsKeyUp(Keys.Right)) && omino2.posizione.X <= 357)
+                if (keyboardstate.IsKeyDown(Keys.Right) && (keyboardstatePrec.IsKeyUp(Keys.Right)) && omino2.posizione.X <= 357)
                 {
                     if (isEmpty(new Vector2(omino2.posizione.X + 17, omino2.posizione.Y), omino2, true))
                     {
@@ -566,7 +566,7 @@ namespace ZallaNix
                     }
                 }
 
-                if (keyboardstate.IsKeyDown(Keys.Up) && (keyboardstate2.IsKeyUp(Keys.Up)) && omino2.posizione.Y >= 17)
+                if (keyboardstate.IsKeyDown(Keys.Up) && (keyboardstatePrec.IsKeyUp(Keys.Up)) && omino2.posizione.Y >= 17)
                 {
                     if (isEmpty(new Vector2(omino2.posizione.X, omino2.posizione.Y - 17), omino2, true))
                     {
@@ -574,14 +574,14 @@ namespace ZallaNix
                     }
                 }
 
-                if (keyboardstate.IsKeyDown(Keys.Down) && (keyboardstate2.IsKeyUp(Keys.Down)) && omino2.posizione.Y <= 357)
+                if (keyboardstate.IsKeyDown(Keys.Down) && (keyboardstatePrec.IsKeyUp(Keys.Down)) && omino2.posizione.Y <= 357)
                 {
                     if (isEmpty(new Vector2(omino2.posizione.X, omino2.posizione.Y + 17), omino2, true))
                     {
                         omino2.posizione.Y = omino2.posizione.Y + 17;
                     }
                 }
-                if (keyboardstate.IsKeyDown(Keys.E) && (keyboardstate2.IsKeyUp(Keys.E)))
+                if (keyboardstate.IsKeyDown(Keys.E) && (keyboardstatePrec.IsKeyUp(Keys.E)))
                 {
                     if (!taglio1[0].vivo)
                     {
@@ -605,7 +605,7 @@ namespace ZallaNix
 
 
 
-                if (keyboardstate.IsKeyDown(Keys.E) && (keyboardstate2.IsKeyUp(Keys.E)))
+                if (keyboardstate.IsKeyDown(Keys.E) && (keyboardstatePrec.IsKeyUp(Keys.E)))
                 {
                     if (!taglio1[1].vivo)
                     {
@@ -628,7 +628,7 @@ namespace ZallaNix
 
 
 
-                if (keyboardstate.IsKeyDown(Keys.E) && (keyboardstate2.IsKeyUp(Keys.E)))
+                if (keyboardstate.IsKeyDown(Keys.E) && (keyboardstatePrec.IsKeyUp(Keys.E)))
                 {
                     if (!taglio1[2].vivo)
                     {
@@ -650,7 +650,7 @@ namespace ZallaNix
                 }
 
 
-                if (keyboardstate.IsKeyDown(Keys.E) && (keyboardstate2.IsKeyUp(Keys.E)))
+                if (keyboardstate.IsKeyDown(Keys.E) && (keyboardstatePrec.IsKeyUp(Keys.E)))
                 {
                     if (!taglio1[3].vivo)
                     {
@@ -671,7 +671,7 @@ namespace ZallaNix
                     }
                 }
 
-              if (keyboardstate.IsKeyDown(Keys.NumPad0) && (keyboardstate2.IsKeyUp(Keys.NumPad0)))
+              if (keyboardstate.IsKeyDown(Keys.NumPad0) && (keyboardstatePrec.IsKeyUp(Keys.NumPad0)))
              {
                  if (!taglio2[0].vivo)
                  {
@@ -692,7 +692,7 @@ namespace ZallaNix
                     }
                 }
                
-                if (keyboardstate.IsKeyDown(Keys.NumPad0) && (keyboardstate2.IsKeyUp(Keys.NumPad0)))
+                if (keyboardstate.IsKeyDown(Keys.NumPad0) && (keyboardstatePrec.IsKeyUp(Keys.NumPad0)))
                 {
                     if (!taglio2[1].vivo)
                     {
@@ -715,7 +715,7 @@ namespace ZallaNix
                     }
                 }
 
-                if (keyboardstate.IsKeyDown(Keys.NumPad0) && (keyboardstate2.IsKeyUp(Keys.NumPad0)))
+                if (keyboardstate.IsKeyDown(Keys.NumPad0) && (keyboardstatePrec.IsKeyUp(Keys.NumPad0)))
                 {
                     if (!taglio2[2].vivo)
                     {
@@ -737,7 +737,7 @@ namespace ZallaNix
                 }
 
 
-                if (keyboardstate.IsKeyDown(Keys.NumPad0) && (keyboardstate2.IsKeyUp(Keys.NumPad0)))
+                if (keyboardstate.IsKeyDown(Keys.NumPad0) && (keyboardstatePrec.IsKeyUp(Keys.NumPad0)))
                 {
                     if (!taglio2[3].vivo)
                     {
@@ -778,7 +778,7 @@ namespace ZallaNix
 
 
 
-            keyboardstate2 = keyboardstate;
+            keyboardstatePrec = keyboardstate;
 
 
 
