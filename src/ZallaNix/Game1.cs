@@ -15,7 +15,6 @@ namespace ZallaNix
         GraphicsDeviceManager graphics;
         SpriteBatch spriteBatch;
  
-        int k;
         double y;
         float played=0;
         OggettoOmino omino2 = new OggettoOmino();
@@ -218,8 +217,7 @@ namespace ZallaNix
                 o.vivo = false;
             }
 
-            k = (int)played%4;
-            switch(k)
+            switch((int)played%4)
             {
                 case 0:
                     foreach (Oggetto o in blocchi){o.colore = Color.Azure;} break;
