@@ -229,7 +229,6 @@ namespace ZallaNix
                     foreach (Oggetto o in blocchi){o.colore = Color.Orange;} break;
             }
             
-            y = random.NextDouble();
 
             
 
